@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Module
+{
+  public class SMSSetting
+  {
+    public string CurrentCountryCode { get; set; }
+  }
+}

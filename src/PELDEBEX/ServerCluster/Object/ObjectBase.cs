@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Object
+{
+  public abstract class ObjectBase<TId>
+  {
+    public TId Id { get; set; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Server.Config
+{
+  public interface IApplicationServerConfiguration : IServerConfiguration
+  {
+    int HttpPort { get; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Server.Config
+{
+  public interface IConfigurationItem
+  {
+    string ServerTypeFriendlyName { get; }
+  }
+}

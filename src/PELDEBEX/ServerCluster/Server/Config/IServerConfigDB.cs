@@ -1,0 +1,17 @@
+namespace PELDEBEX.ServerCluster.Server.Config
+{
+  public interface IServerConfigDB
+  {
+    void LoadConfig();
+
+    void SaveConfig();
+
+    void SaveConfig(IServerConfiguration o);
+
+    bool Installed { get; }
+
+    IConfigurationItem ConfigurationItem { get; }
+
+    IServerConfiguration ConfigBase { get; }
+  }
+}

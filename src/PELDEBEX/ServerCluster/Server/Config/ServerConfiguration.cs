@@ -1,0 +1,9 @@
+namespace PELDEBEX.ServerCluster.Server.Config
+{
+  public class ServerConfiguration : IServerConfiguration
+  {
+    public ServerIp[] ServerIps { get; set; }
+
+    public int TcpPort { get; set; }
+  }
+}

@@ -1,0 +1,8 @@
+namespace PELDEBEX.ServerCluster.Server
+{
+  public enum ServerType
+  {
+    ApplicationServer,
+    AudioRecordingSystem,
+  }
+}
