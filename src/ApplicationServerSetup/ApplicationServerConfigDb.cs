@@ -48,11 +48,11 @@ namespace ApplicationServerSetup
           this.Configuration = XmlDataClass.FromXml<ApplicationServerConfiguration>(this.StoredConfig.ConfigXml);
           // A fresh default configuration gives the expected IP layout; a stored list whose length
           // or server types differ throws and falls through to defaults below.
-          this.VerifyServerIps(((ServerConfiguration) new ApplicationServerConfiguration()).ServerIps);
+          this.VerifyServerIps(new ApplicationServerConfiguration().ServerIps);
         }
         catch (Exception ex)
         {
-          _log.LogError(ex, "Error loading the application server configuration.", Array.Empty<object>());
+          _log.LogError(ex, "Error loading the application server configuration.");
           // Any parse or layout failure is logged and replaced by defaults, so a broken record
           // never stops loading.
           this.Configuration = new ApplicationServerConfiguration();

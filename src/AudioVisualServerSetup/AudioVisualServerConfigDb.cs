@@ -46,11 +46,11 @@ namespace AudioVisualServerSetup
           visualServerConfiguration.CurrentCountryCode = !string.IsNullOrWhiteSpace(result?.CurrentCountryCode) ? result.CurrentCountryCode : "DEFAULT";
           this.Configuration = visualServerConfiguration;
           // Checked after Configuration is assigned, because the check reads this.Configuration.
-          this.VerifyServerIps(((ServerConfiguration) new AudioVisualServerConfiguration()).ServerIps);
+          this.VerifyServerIps(new AudioVisualServerConfiguration().ServerIps);
         }
         catch (Exception ex)
         {
-          _log.LogError(ex, "Error loading the audio-visual server configuration.", Array.Empty<object>());
+          _log.LogError(ex, "Error loading the audio-visual server configuration.");
           this.Configuration = new AudioVisualServerConfiguration();
         }
       }
@@ -61,10 +61,8 @@ namespace AudioVisualServerSetup
       // The XML is saved first; the country code is then written to the messaging settings so both
       // stores stay in step.
       base.SaveConfig();
-      SMSSetting smsSetting = new SMSSetting();
-      smsSetting.CurrentCountryCode = this.Config.CurrentCountryCode;
       // The returned result is not awaited, so a failure of this save is not reported here.
-      this._smsSettingService.SaveOrUpdate(smsSetting);
+      this._smsSettingService.SaveOrUpdate(new SMSSetting { CurrentCountryCode = this.Config.CurrentCountryCode });
     }
 
     public IAudioVisualServerConfiguration Config

@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.ServerCluster.Object;
 using PELDEBEX.ServerCluster.Server.Config;
 using PELDEBEX.ServerCluster.Server;
 using PELDEBEX.Utils.Common;
@@ -40,7 +39,7 @@ namespace ServerBaseClasses
     {
       // Serializes the current configuration over the stored XML; saving also marks the server
       // installed.
-      this.StoredConfig.ConfigXml = XmlDataClass.ToXml((object) this.Configuration);
+      this.StoredConfig.ConfigXml = XmlDataClass.ToXml(this.Configuration);
       this.configDao.SaveOrUpdate(this.StoredConfig);
       this.IsInstalled = true;
     }
@@ -88,7 +87,7 @@ namespace ServerBaseClasses
       get
       {
         // For a blank record not yet saved, this is the Id of a new ServerConfig.
-        return ((ObjectBase<Guid>) this.StoredConfig).Id;
+        return this.StoredConfig.Id;
       }
     }
 
