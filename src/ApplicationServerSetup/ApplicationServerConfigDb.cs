@@ -25,9 +25,9 @@ namespace ApplicationServerSetup
   {
     private static readonly ILogger _log = AppLogger.CreateLogger(MethodBase.GetCurrentMethod()?.DeclaringType);
 
-    public ApplicationServerConfigDb(IServerConfigDao o)
+    public ApplicationServerConfigDb(IServerConfigDao serverConfigDao)
     {
-      this.configDao = o;
+      this.configDao = serverConfigDao;
       this.ServerKind = ServerType.ApplicationServer;
       this.LoadConfig();
     }

@@ -18,10 +18,10 @@ namespace AudioVisualServerSetup
     private static readonly ILogger _log = AppLogger.CreateLogger(MethodBase.GetCurrentMethod()?.DeclaringType);
     private readonly ISMSSettingService _smsSettingService;
 
-    public AudioVisualServerConfigDb(IServerConfigDao o, ISMSSettingService s)
+    public AudioVisualServerConfigDb(IServerConfigDao serverConfigDao, ISMSSettingService smsSettingService)
     {
-      this._smsSettingService = s;
-      this.configDao = o;
+      this._smsSettingService = smsSettingService;
+      this.configDao = serverConfigDao;
       this.ServerKind = ServerType.AudioRecordingSystem;
       this.LoadConfig();
     }
@@ -37,14 +37,14 @@ namespace AudioVisualServerSetup
       {
         try
         {
-          AudioVisualServerConfiguration visualServerConfiguration = XmlDataClass.FromXml<AudioVisualServerConfiguration>(this.StoredConfig.ConfigXml);
+          AudioVisualServerConfiguration configuration = XmlDataClass.FromXml<AudioVisualServerConfiguration>(this.StoredConfig.ConfigXml);
           // Blocks on the async call; a failure here is caught below and also resets the whole
           // configuration to defaults.
-          SMSSetting result = this._smsSettingService.Get().Result;
+          SMSSetting smsSetting = this._smsSettingService.Get().Result;
           // A missing, null or blank stored code becomes "DEFAULT", so the configuration always
           // carries a non-empty code.
-          visualServerConfiguration.CurrentCountryCode = !string.IsNullOrWhiteSpace(result?.CurrentCountryCode) ? result.CurrentCountryCode : "DEFAULT";
-          this.Configuration = visualServerConfiguration;
+          configuration.CurrentCountryCode = !string.IsNullOrWhiteSpace(smsSetting?.CurrentCountryCode) ? smsSetting.CurrentCountryCode : "DEFAULT";
+          this.Configuration = configuration;
           // Checked after Configuration is assigned, because the check reads this.Configuration.
           this.VerifyServerIps(new AudioVisualServerConfiguration().ServerIps);
         }

@@ -44,9 +44,9 @@ namespace ServerBaseClasses
       this.IsInstalled = true;
     }
 
-    public void SaveConfig(IServerConfiguration o)
+    public void SaveConfig(IServerConfiguration configuration)
     {
-      this.Configuration = o;
+      this.Configuration = configuration;
       this.SaveConfig();
     }
 

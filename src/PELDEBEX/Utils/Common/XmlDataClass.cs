@@ -16,11 +16,11 @@ namespace PELDEBEX.Utils.Common
     /// <summary>
     /// Serializes through the object's own type, so a subclass keeps its own members.
     /// </summary>
-    public static string ToXml(object o)
+    public static string ToXml(object value)
     {
       using (StringWriter writer = new StringWriter())
       {
-        new XmlSerializer(o.GetType()).Serialize(writer, o);
+        new XmlSerializer(value.GetType()).Serialize(writer, value);
         return writer.ToString();
       }
     }

@@ -2,7 +2,6 @@ using ApplicationServerSetup;
 using AudioVisualServerSetup;
 using System.Collections;
 using PELDEBEX.ServerCluster.Module;
-using PELDEBEX.ServerCluster.Server;
 
 namespace PELDEBEX.ServerCluster.Server.Config
 {
@@ -12,8 +11,8 @@ namespace PELDEBEX.ServerCluster.Server.Config
   public class ConfigurationManager : IConfigurationManager
   {
     private readonly IServerConfigDao _serverConfigDao;
-    private IApplicationServerDB _ApplicationServerDB;
-    private IAudioVisualServerDB _AudioVisualServerDB;
+    private IApplicationServerDB _applicationServerDB;
+    private IAudioVisualServerDB _audioVisualServerDB;
     private readonly ISMSSettingService _smsSettingService;
 
     /// <summary>
@@ -35,7 +34,7 @@ namespace PELDEBEX.ServerCluster.Server.Config
       get
       {
         // Creating the object reads the store immediately, so the first access costs a read.
-        return this._ApplicationServerDB ?? (this._ApplicationServerDB = new ApplicationServerConfigDb(this._serverConfigDao));
+        return this._applicationServerDB ?? (this._applicationServerDB = new ApplicationServerConfigDb(this._serverConfigDao));
       }
     }
 
@@ -43,7 +42,7 @@ namespace PELDEBEX.ServerCluster.Server.Config
     {
       get
       {
-        return this._AudioVisualServerDB ?? (this._AudioVisualServerDB = new AudioVisualServerConfigDb(this._serverConfigDao, this._smsSettingService));
+        return this._audioVisualServerDB ?? (this._audioVisualServerDB = new AudioVisualServerConfigDb(this._serverConfigDao, this._smsSettingService));
       }
     }
 
@@ -80,8 +79,8 @@ namespace PELDEBEX.ServerCluster.Server.Config
     /// </summary>
     public void Clean()
     {
-      this._ApplicationServerDB = null;
-      this._AudioVisualServerDB = null;
+      this._applicationServerDB = null;
+      this._audioVisualServerDB = null;
     }
 
     /// <summary>
@@ -90,12 +89,12 @@ namespace PELDEBEX.ServerCluster.Server.Config
     /// </summary>
     private ArrayList GetAllServersConfigList()
     {
-      ArrayList arrayList = new ArrayList();
+      ArrayList servers = new ArrayList();
       if (this.ApplicationServerDB.Installed)
-        arrayList.Add(this._ApplicationServerDB);
+        servers.Add(this._applicationServerDB);
       if (this.AudioVisualServerDB.Installed)
-        arrayList.Add(this._AudioVisualServerDB);
-      return arrayList;
+        servers.Add(this._audioVisualServerDB);
+      return servers;
     }
   }
 }

@@ -6,7 +6,7 @@ namespace PELDEBEX.ServerCluster.Server.Config
 
     void SaveConfig();
 
-    void SaveConfig(IServerConfiguration o);
+    void SaveConfig(IServerConfiguration configuration);
 
     bool Installed { get; }
 
